@@ -1,0 +1,12 @@
+namespace Ralvoro.Google.Billing
+{
+	public enum AndroidDialogResult
+	{
+		YES, 
+        NO, 
+        RATED,
+        REMIND,
+        DECLINED,
+        CLOSED 
+	};
+}

@@ -1,0 +1,4 @@
+namespace Ralvoro.Google.Billing
+{
+	public delegate void DataEventHandlerFunction(CEvent e);
+}

@@ -1,0 +1,9 @@
+namespace Ralvoro.Google.Billing
+{
+    public enum GooglePurchaseState
+    {
+        PURCHASED, 
+        CANCELED, 
+        REFUNDED 
+    };
+}
