@@ -72,5 +72,6 @@ public class C_Enums : MonoBehaviour
 		eMenu,
 		eBack,
 		eSound,
+		eOBTAVEL,
 	}
 }

@@ -1,0 +1,6 @@
+namespace Ralvoro.Google.Billing
+{
+	public class CEvent
+	{
+	}
+}
