@@ -115,6 +115,7 @@ public static class Program
 			TextMesh tm = go.GetComponent<TextMesh>();
 			Debug.Log("  " + go.name + " " + go.transform.position
 				+ (sr != null && sr.enabled && sr.sprite != null ? " sprite " + sr.sprite.name : "")
+				+ (sr != null && sr.color.a != 1 ? " alpha " + sr.color.a.ToString("0.00", CultureInfo.InvariantCulture) : "")
 				+ (tm != null ? " text \"" + tm.text + "\"" : ""));
 		}
 	}

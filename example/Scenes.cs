@@ -216,7 +216,7 @@ public static class Scenes
 		foreach (int coin in new[] { 1, 3, 5 })
 		{
 			Transform place = f_Obj("coinPlace" + coin, -7.5f + coin * 0.75f, -4, 0, shop.ms_Kassa).transform;
-			GameObject go = f_Button("coin" + coin, place.localPosition.x, place.localPosition.y, -1, shop.ms_Kassa, "money");
+			GameObject go = f_Button("coin" + coin, place.localPosition.x, place.localPosition.y, 0, shop.ms_Kassa, "money");
 			go.GetComponent<SpriteRenderer>().enabled = false;
 			go.AddComponent<C_Part>().m_ID = coin;
 			shop.ml_moneyPos.Add(place);

@@ -17,9 +17,9 @@ public class C_MainMenu : MonoBehaviour
     void Start()
     {
         m_Time = Time.time;
-        me_Locale = C_Locale.f_GetLang();
         if (start == 0)
         {
+            me_Locale = C_Locale.f_GetLang();
             mc_Audio.f_LoadSound();
             start = 1;
         }
