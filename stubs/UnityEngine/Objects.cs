@@ -31,11 +31,6 @@ namespace UnityEngine
 			GameObject go = _target as GameObject ?? ((Component)_target).gameObject;
 			go.transform.root.gameObject.m_Keep = true;
 		}
-
-		public override string ToString()
-		{
-			return name;
-		}
 	}
 
 	public class HideInInspector : Attribute
