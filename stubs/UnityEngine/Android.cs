@@ -61,7 +61,7 @@ namespace UnityEngine
 		/// </summary>
 		public T CallStatic<T>(string _method, params object[] _args)
 		{
-			Debug.Log("android " + m_Name + "." + _method + "(" + string.Join(", ", _args) + ")");
+			CallStatic(_method, _args);
 			return (T)(object)string.Empty;
 		}
 	}
