@@ -21,6 +21,7 @@ namespace UnityEngine
 		public static bool m_Quit;
 		internal static int m_Load = -1;
 		static bool m_Loading;
+		static int m_FrameCount;
 		static readonly List<Routine> ml_Routines = new List<Routine>();
 		static readonly List<Routine> ml_Timers = new List<Routine>();
 
@@ -30,6 +31,8 @@ namespace UnityEngine
 			public IEnumerator m_Steps;
 			public Action m_Action;
 			public float m_Time;
+			public int m_Frame = m_FrameCount;
+			public bool f_Due() { return m_Frame < m_FrameCount && m_Time <= Time.time; }
 			public bool f_Alive() { return m_Owner == null || !m_Owner.gameObject.m_Destroyed; }
 		}
 
@@ -57,6 +60,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = k_Step;
 			Time.time += k_Step;
+			m_FrameCount++;
 			foreach (MonoBehaviour b in f_Scripts().Where(s => s.enabled && s.gameObject.activeInHierarchy && !s.m_Started).ToArray())
 			{
 				b.m_Started = true;
@@ -72,13 +76,13 @@ namespace UnityEngine
 				{
 					ml_Routines.Remove(r);
 				}
-				else if (r.m_Time <= Time.time)
+				else if (r.f_Due())
 				{
 					ml_Routines.Remove(r);
 					f_Step(r);
 				}
 			}
-			foreach (Routine r in ml_Timers.Where(t => t.m_Time <= Time.time).ToArray())
+			foreach (Routine r in ml_Timers.Where(t => t.f_Due()).ToArray())
 			{
 				ml_Timers.Remove(r);
 				if (r.f_Alive())
@@ -124,12 +128,13 @@ namespace UnityEngine
 			{
 				WaitForSeconds wait = _r.m_Steps.Current as WaitForSeconds;
 				_r.m_Time = wait == null ? 0 : Time.time + wait.m_Seconds;
+				_r.m_Frame = m_FrameCount;
 				ml_Routines.Add(_r);
 			}
 		}
 
 		/// <summary>
-		/// Runs the action after the delay, at the end of a frame, unless its owner is destroyed by then.
+		/// Runs the action after the delay, at the end of a later frame, unless its owner is destroyed by then.
 		/// </summary>
 		public static void f_Later(float _delay, Component _owner, Action _action)
 		{
