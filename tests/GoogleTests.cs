@@ -10,6 +10,7 @@ using Xunit;
 /// <summary>
 /// The Google parts called directly, as their own callers would, on the object ManagerGoogle that the plug-ins answer.
 /// </summary>
+[Collection("Engine")]
 public class GoogleTests
 {
 	static GoogleTests()
@@ -42,7 +43,7 @@ public class GoogleTests
 	}
 
 	[Fact]
-	public void Interstitial_SendsNothingBeforeItsInit_ThenEachCallReachesThePlugin_AndQuitWaitsForTheAdToClose()
+	public void Interstitial_SendsNothingBeforeItsInit_ThenEachCallReachesThePlugin_AndQuitWaitsForTheAdToCloseOrFailToLoad()
 	{
 		Assert.DoesNotContain("android", Log(() => { Inter.f_Load(); Inter.f_Show(); Inter.f_LoadAndShow(); Inter.f_InterQuit(); }));
 		Assert.True(Engine.m_Quit);
@@ -59,6 +60,10 @@ public class GoogleTests
 		Assert.False(Engine.m_Quit);
 
 		Log(() => Inter.f_InterQuit());
+		Assert.True(Engine.m_Quit);
+		Engine.m_Quit = false;
+
+		GameObject.Find("ManagerGoogle").SendMessage("OnInterFailedToLoad", "no fill");
 		Assert.True(Engine.m_Quit);
 		Engine.m_Quit = false;
 	}
@@ -94,8 +99,8 @@ public class GoogleTests
 
 		Assert.Equal(8, posts.Length);
 		Assert.All(posts, p => Assert.Matches(@" POST http://www.google-analytics.com/collect v=1&tid=UA-00000000-0&cid=rnd\.-?\d+&an=Tamagotchi&av=Tamagotchi_Google_1\.0\.2&sr=1280x720&vp=1280x720&ul=\w+&", p));
-		Assert.EndsWith("&sc=start", posts[0]);
-		Assert.EndsWith("&sc=end", posts[1]);
+		Assert.EndsWith("&t=appview&cd=Tamagotchi.Default&sc=start", posts[0]);
+		Assert.EndsWith("&t=appview&cd=Tamagotchi.Default&sc=end", posts[1]);
 		Assert.EndsWith("&t=appview&cd=Tamagotchi.Default", posts[2]);
 		Assert.EndsWith("&t=appview&cd=Tamagotchi.Game", posts[3]);
 		Assert.Contains("&t=event&ec=GameScena&ea=Fruits&el=label&ev=", posts[4]);

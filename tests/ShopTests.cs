@@ -1,7 +1,9 @@
 using System.Linq;
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
+[Collection("Engine")]
 public class ShopTests
 {
 	static void InOrder(string _log, params string[] _parts)
@@ -58,6 +60,7 @@ public class ShopTests
 		Assert.Contains("Susi pechal=True", log);
 		Assert.Matches(@"play susiNo1?\n", log);
 		Assert.DoesNotContain("move=True", log);
+		Assert.DoesNotContain("pechal=True", game.Run("tap Susi\nwait 1"));
 
 		log = game.Run($"tap {want}(Clone)\nwait 25");
 		InOrder(log, "Susi move=True", "Susi brosok=True", "play other/2_throw", "Goods PutGoods=True", "/1_HowMauch",
@@ -66,6 +69,21 @@ public class ShopTests
 		Assert.InRange(price, 2, 20);
 		Assert.Contains($"play ENG/coins/{price:00}", log);
 		Assert.Equal(Place(game.Screen("TillOpen")), Place(game.Screen("Till")));
+	}
+
+	[Fact]
+	public void StartFade_FadesInEvenWithNoBlockerToRelease()
+	{
+		C_Zatemnenie dark = new GameObject("Dark").AddComponent<C_Zatemnenie>();
+		dark.msr_spriterend = dark.gameObject.AddComponent<SpriteRenderer>();
+		dark.msr_spriterend.color = new Color(0, 0, 0, 1);
+		dark.alfa = 1;
+		dark.f_StarScene(0);
+		for (int i = 0; i < 40; i++)
+		{
+			Engine.f_Frame();
+		}
+		Assert.True(dark.msr_spriterend.color.a < 0);
 	}
 
 	[Fact]

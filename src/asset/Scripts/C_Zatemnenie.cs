@@ -49,7 +49,9 @@ public class C_Zatemnenie : MonoBehaviour
 	}
 	IEnumerator c_StartScene(float a)
 	{	
-		ms_BoxColl.enabled = false;
+		if (ms_BoxColl != null) {
+			ms_BoxColl.enabled = false;
+		}
 		while (msr_spriterend.color.a >= a) 
 		{
 			msr_spriterend.color += new Color (0, 0, 0, -alfa * Time.deltaTime);

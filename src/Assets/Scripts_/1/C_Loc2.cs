@@ -132,6 +132,7 @@ public class C_Loc2 : MonoBehaviour
 				}
 				else
 				{
+					m_IsGoods = false;
 					ms_Susi.GetComponent<Animator>().SetBool("pechal",true);
 					StartCoroutine(c_Zaplatka());
 					if(C_MainMenu.me_Locale != C_Enums.Local.ENG)	C_Audio.ma_Audio.PlayOneShot(m_SisiNo);

@@ -147,6 +147,9 @@ public static class GoogleAnalyticsBase
 	{
 		WWWForm tFormGA = new WWWForm();
 		AddDefaultFields(ref tFormGA);
+
+		tFormGA.AddField("t", "appview");
+		tFormGA.AddField("cd", m_appname + "." + GAB.AppScreens.Default);
 		
 		if(_session)
 		{

@@ -84,6 +84,11 @@ namespace Ralvoro.Admob.Inter
         public void OnInterFailedToLoad(string _response)
         {
             print("FailedToLoad-" + _response);
+
+            if (m_interFinish)
+            {
+                Application.Quit();
+            }
         }
 
         public void OnInterOpened(string _response)
