@@ -90,24 +90,24 @@ public class C_Loc2 : MonoBehaviour
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
-			Ray caf2 = Camera.main.ScreenPointToRay(Input.mousePosition);
-			RaycastHit haf2;
+			Ray tRay = Camera.main.ScreenPointToRay(Input.mousePosition);
+			RaycastHit hit;
 
-			if(Physics.Raycast(caf2,out haf2,50))
+			if(Physics.Raycast(tRay,out hit,50))
 			{
-				if(haf2.collider.CompareTag("goods") && !goodsChoisen)
+				if(hit.collider.CompareTag("goods") && !goodsChoisen)
 				{
 					print("ggods");
-					mc_Part = haf2.collider.GetComponent<C_Part>().f_ScaleUp();
+					mc_Part = hit.collider.GetComponent<C_Part>().f_ScaleUp();
 					m_IsGoods = true;
 				}
-				if(haf2.collider.CompareTag("money") && m_iskasaOpen)
+				if(hit.collider.CompareTag("money") && m_iskasaOpen)
 				{
-					mc_Part = haf2.collider.GetComponent<C_Part>().f_ScaleUp();
+					mc_Part = hit.collider.GetComponent<C_Part>().f_ScaleUp();
 					mc_Part.f_SpriteSwitch(true);
 					m_IsMoney = true;
 				}
-				if(haf2.collider.CompareTag("but_menu"))
+				if(hit.collider.CompareTag("but_menu"))
 				{
 					C_MainMenu.f_StartInter();
 					Application.LoadLevel(1);
