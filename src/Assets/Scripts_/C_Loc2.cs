@@ -20,7 +20,7 @@ public class C_Loc2 : MonoBehaviour
 	private Animator ma_CurentAnimator;
 	[HideInInspector]public int m_CurentChar = -1;
 	[HideInInspector]public int m_CurentGoods = -1;
-	private float m_PosYGoods;
+	private float m_PosXGoods;
 	[HideInInspector]public bool m_Switch;
 	[HideInInspector]public bool m_backPeppaHead;
 	public C_Part mc_Part;
@@ -124,7 +124,7 @@ public class C_Loc2 : MonoBehaviour
 			{
 				if(mc_Part.f_getID() == m_CurentGoods && !goodsChoisen)	
 				{
-					m_PosYGoods = mc_Part.f_GetPos().x;
+					m_PosXGoods = mc_Part.f_GetPos().x;
 					goodsChoisen = true;
 					m_IsGoods = false;
 					f_SetGoodsSusi();
@@ -258,7 +258,7 @@ public class C_Loc2 : MonoBehaviour
 
 	IEnumerator c_PutGoods()
 	{
-		Vector3 susiDestPos = new Vector3(m_PosYGoods -1,ms_SusiDestPos.position.y,ms_SusiDestPos.position.z);
+		Vector3 susiDestPos = new Vector3(m_PosXGoods -1,ms_SusiDestPos.position.y,ms_SusiDestPos.position.z);
 		ms_Susi.GetComponent<Animator>().SetBool("move",true);
 		while(!f_isDest(ms_Susi.transform.position,susiDestPos))
 		{
