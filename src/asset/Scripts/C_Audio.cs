@@ -51,9 +51,9 @@ public class C_Audio : MonoBehaviour
 		m_AudioClip = Resources.LoadAll<AudioClip>(_path);
 		AudioClip[] _PeppaGoods = Resources.LoadAll<AudioClip>(_PeppaGoodsPath);
 		AudioClip[] _SusiGoods = Resources.LoadAll<AudioClip>(_SusiGoodsPath);
-		AudioClip[] _сoins = Resources.LoadAll<AudioClip>(_CoinsPath);
+		AudioClip[] _coins = Resources.LoadAll<AudioClip>(_CoinsPath);
 		AudioClip[] _other = Resources.LoadAll<AudioClip>(_OtherPath);
-		print (_PeppaGoods.Length + "(.)(.)" + _SusiGoods.Length + "(.)(.)" + _сoins.Length + "(.)(.)" + _other.Length);
+		print (_PeppaGoods.Length + "(.)(.)" + _SusiGoods.Length + "(.)(.)" + _coins.Length + "(.)(.)" + _other.Length);
 		print(m_AudioClip.Length);
 		for(int i = 0; i < m_AudioClip.Length; ++i)
 		{
@@ -70,9 +70,9 @@ public class C_Audio : MonoBehaviour
 			ml_AudioClip.Add(_SusiGoods[i]);
 			md_SusiGoods.Add((C_Enums.Goods)i, _SusiGoods[i]);
 		}
-		for(int i = 0; i < _сoins.Length; ++i)
+		for(int i = 0; i < _coins.Length; ++i)
 		{
-			ml_Coins.Add(_сoins[i]);
+			ml_Coins.Add(_coins[i]);
 			md_Coins.Add(i+1, ml_Coins[i]);
 		}
 		for(int i = 0; i < _other.Length; ++i)
