@@ -6,7 +6,7 @@ public class C_Part : MonoBehaviour
 	bool m_SetInPlace;
 	Vector3 m_startPos;
 	Vector3 m_startScale;
-        private UnityEngine.Vector3 m_DestScale;
+        private Vector3 m_DestScale;
         
         public bool s_SetInPlace
         {
@@ -14,7 +14,7 @@ public class C_Part : MonoBehaviour
             set { m_SetInPlace = value; }
         }
         
-        public UnityEngine.Vector3 s_DestScale
+        public Vector3 s_DestScale
         {
             get { return m_DestScale; }
             set { m_DestScale = value; }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 
 public class C_RateUs : MonoBehaviour {
 	[HideInInspector]
@@ -17,8 +18,8 @@ public class C_RateUs : MonoBehaviour {
 	public TextMesh mt_Label0;
 	public TextMesh mt_Label1;
 
-	public System.Collections.Generic.List<AudioClip> ml_Rate = new System.Collections.Generic.List<AudioClip>();
-	public System.Collections.Generic.List<BoxCollider> ml_buttonList = new System.Collections.Generic.List<BoxCollider>();
+	public List<AudioClip> ml_Rate = new List<AudioClip>();
+	public List<BoxCollider> ml_buttonList = new List<BoxCollider>();
 	buttonScale mc_ButtonScale;
 	bool m_buttonRateIsPress;
 
