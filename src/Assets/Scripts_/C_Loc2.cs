@@ -353,7 +353,7 @@ public class C_Loc2 : MonoBehaviour
 	void f_SetCoinCount()
 	{
 		int e1 = 0;
-		float d1 = 0;
+		int d1 = 0;
 		int rnd = 0;
 		if(C_MainMenu.me_Locale == C_Enums.Local.RUS)
 		{
@@ -375,7 +375,7 @@ public class C_Loc2 : MonoBehaviour
 			e1 = rnd/10;
 			msr_num1.sprite = ml_SpriteNum[e1];
 			d1 = rnd%10;
-			msr_num0.sprite = ml_SpriteNum[(int)d1];
+			msr_num0.sprite = ml_SpriteNum[d1];
 		}
 
 	}
