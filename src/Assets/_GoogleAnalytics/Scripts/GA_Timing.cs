@@ -18,13 +18,13 @@ public class GAB_Timing
         GameScena
     }
 
-    public GAB_Timing(Category _category, string _userTimingVarName, float _timeInMS, string _timingLabel)
+    public GAB_Timing(Category _category, string _userTimingVarName, float _valueTime, string _timingLabel)
     {
         m_category = _category.ToString();
         m_userTimingVarName = _userTimingVarName;
-        m_timeInMS = (int)((_timeInMS - m_timeInput) * 1000);
+        m_timeInMS = (int)((_valueTime - m_timeInput) * 1000);
         m_timingLabel = _timingLabel;
 
-        m_timeInput = _timeInMS;
+        m_timeInput = _valueTime;
     }
 }
